@@ -191,7 +191,7 @@ internal partial class Module1
         }
         if (result == 0 && self->ImageCallback != null)
         {
-            self->ImageCallback(self->UserPointer, image, filled);
+            ((delegate*<void*, void*, ulong, void>)self->ImageCallback)(self->UserPointer, image, filled);
         }
         DSQueueBuffer(self->DataStream, eventData[0]);
         return result;

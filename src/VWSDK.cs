@@ -68,7 +68,7 @@ namespace VWSDK
         internal PIXEL_FORMAT PixelFormat;
         internal uint AcquisitionTimeout;
         internal void* UserPointer;
-        internal delegate*<void*, void*, ulong, void> ImageCallback;
+        internal void* ImageCallback;
         internal void* GrabThread;
         internal VwSerial Serial;
         internal VwGigE* VwGigE;
