@@ -15,7 +15,7 @@ internal static unsafe class Program
         if (args.Length > 4 || args.Length > 0 && !uint.TryParse(args[0], out width) || args.Length > 1 && !uint.TryParse(args[1], out height)
             || args.Length > 2 && !System.Enum.TryParse(args[2], out pixelFormat) || args.Length > 3 && !uint.TryParse(args[3], out frames))
         {
-            System.Console.Error.WriteLine("usage: VwGigE.NET.V7.Example.exe [width [height [Mono8|Mono16|RGB8 [frames]]]]");
+            System.Console.Error.WriteLine("usage: VwGigE.NET.V7.Example.exe [width [height [Mono8|Mono16|RGB8|Mono12Packed [frames]]]]");
             return 2;
         }
         void* system;

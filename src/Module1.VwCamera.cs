@@ -7,6 +7,7 @@ internal partial class Module1
     internal const int BUFFER_INFO_BASE = 0;
     internal const int BUFFER_INFO_SIZE_FILLED = 9;
     internal const int DEVICE_ACCESS_EXCLUSIVE = 4;
+    internal const int ACQ_QUEUE_ALL_DISCARD = 4;
 
     // How long a new camera waits for a frame, in milliseconds.
     internal const uint DefaultAcquisitionTimeout = 1000;
@@ -149,9 +150,10 @@ internal partial class Module1
         DevClose(self->Device);
     }
 
-    // Revokes the camera's buffers from its stream and frees them.
+    // Discards the stream's queued buffers, then revokes the camera's buffers from it and frees them.
     internal static unsafe void FreeBuffers(VWSDK.VwCamera* self)
     {
+        DSFlushQueue(self->DataStream, ACQ_QUEUE_ALL_DISCARD);
         for (uint i = 0; i < self->BufferNum; i++)
         {
             void* buffer;
@@ -389,7 +391,7 @@ internal partial class Module1
 
     internal static unsafe VWSDK.RESULT bmc(VWSDK.VwCamera* self, uint nBufferNum, uint nWidth, uint nHeight, VWSDK.PIXEL_FORMAT pixelFormat)
     {
-        ulong size = (ulong)nWidth * nHeight * ((((uint)pixelFormat >> 16) & 0xFF) / 8);
+        ulong size = (ulong)nWidth * nHeight * (((uint)pixelFormat >> 16) & 0xFF) / 8;
         int result = 0;
         FreeBuffers(self);
         self->Width = nWidth;

@@ -23,7 +23,8 @@ namespace VWSDK
     {
         Mono8 = 0x01080001,
         Mono16 = 0x01100007,
-        RGB8 = 0x02180014
+        RGB8 = 0x02180014,
+        Mono12Packed = 0x010C0006
     }
 
     // The data stream's info commands (DSGetInfo).

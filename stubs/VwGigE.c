@@ -358,7 +358,7 @@ typedef struct Feature {
 static const Feature features[] = {
     {"Width", INTEGER, 8, 1280, 8},
     {"Height", INTEGER, 8, 1024, 2},
-    {"PixelFormat", ENUMERATION, 0, 0, 0, "Mono8,Mono16,RGB8"},
+    {"PixelFormat", ENUMERATION, 0, 0, 0, "Mono8,Mono16,RGB8,Mono12Packed"},
     {"DeviceTemperature", FLOAT, -40, 125, 0},
     {"BalanceRatioSelector", ENUMERATION, 0, 0, 0, "Red,Green,Blue"},
     {"BalanceRatio", FLOAT, 0, 8, 0},
@@ -620,19 +620,28 @@ int DSRevokeBuffer(void *dataStream, void *bufferHandle, void **base, void **pri
     buffer = find_buffer(stream, bufferHandle);
     if (buffer == NULL) {
         result = ERR_INVALID_PARAMETER;
+    } else if (buffer->queued) {
+        result = ERR_RESOURCE_IN_USE; /* as in GenTL: a queued buffer is flushed before it is revoked */
     } else {
-        int kept = 0, index = (int)(buffer - stream->buffers);
-        for (int i = 0; i < stream->queueCount; i++) {
-            int queued = stream->queue[(stream->queueHead + i) % MAX_BUFFERS];
-            if (queued != index) stream->queue[(stream->queueHead + kept++) % MAX_BUFFERS] = queued;
-        }
-        stream->queueCount = kept;
         buffer->announced = 0;
         if (base != NULL) *base = buffer->base;
         if (privateData != NULL) *privateData = buffer->privateData;
     }
     pthread_mutex_unlock(&lock);
     return result;
+}
+
+/* Only ACQ_QUEUE_ALL_DISCARD (4): every queued buffer goes back to the announced pool. */
+int DSFlushQueue(void *dataStream, int operation)
+{
+    Stream *stream = find_stream(dataStream);
+    if (stream == NULL) return ERR_INVALID_HANDLE;
+    if (operation != 4) return ERR_INVALID_PARAMETER;
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < MAX_BUFFERS; i++) stream->buffers[i].queued = 0;
+    stream->queueCount = 0;
+    pthread_mutex_unlock(&lock);
+    return 0;
 }
 
 int DSStartAcquisition(void *dataStream, int flags, uint64_t count)
@@ -728,13 +737,13 @@ int EventKill(void *eventHandle)
 /* Fills a buffer with frame number frame: each byte from the pixel's position and the frame. */
 static void fill_frame(Camera *camera, Buffer *buffer, uint64_t frame)
 {
-    int bytesPerPixel = strcmp(camera->pixelFormat, "Mono8") == 0 ? 1 : strcmp(camera->pixelFormat, "Mono16") == 0 ? 2 : 3;
-    uint64_t size = (uint64_t)camera->width * camera->height * bytesPerPixel;
+    int bitsPerPixel = strcmp(camera->pixelFormat, "Mono8") == 0 ? 8 : strcmp(camera->pixelFormat, "Mono16") == 0 ? 16 : strcmp(camera->pixelFormat, "Mono12Packed") == 0 ? 12 : 24;
+    uint64_t size = (uint64_t)camera->width * camera->height * bitsPerPixel / 8;
     unsigned char *image = buffer->base;
     buffer->filled = size < buffer->size ? size : buffer->size;
     for (uint64_t i = 0; i < buffer->filled; i++) {
-        uint64_t pixel = i / bytesPerPixel;
-        image[i] = (unsigned char)(pixel % camera->width + 2 * (pixel / camera->width) + 3 * frame + i % bytesPerPixel);
+        uint64_t pixel = i * 8 / bitsPerPixel;
+        image[i] = (unsigned char)(pixel % camera->width + 2 * (pixel / camera->width) + 3 * frame + i * 8 % bitsPerPixel / 8);
     }
 }
 

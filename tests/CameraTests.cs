@@ -120,6 +120,9 @@ public unsafe class CameraTests : System.IDisposable
         Assert.Equal(3, new System.Collections.Generic.HashSet<long>(frames.ConvertAll(frame => frame.Checksum)).Count);
         Assert.Equal(VWSDK.RESULT.SUCCESS, Module1.CameraGetStreamInfo(camera, VWSDK.STREAM_INFO.STREAM_INFO_NUM_DELIVERED, &delivered));
         Assert.Equal(3u, delivered);
+        Assert.Equal(VWSDK.RESULT.SUCCESS, Module1.CameraSetPixelFormat(camera, VWSDK.PIXEL_FORMAT.Mono12Packed));
+        Assert.Equal(VWSDK.RESULT.SUCCESS, Module1.CameraSnap(camera, 1));
+        Assert.Equal(320ul * 240 * 12 / 8, frames[3].Size);
     }
 
     [Fact]
@@ -177,7 +180,7 @@ public unsafe class CameraTests : System.IDisposable
             Assert.NotEqual(VWSDK.RESULT.SUCCESS, Module1.CameraGetCustomCommand(camera, (sbyte*)unknown, text, &size, 0));
             size = 64;
             Assert.Equal(VWSDK.RESULT.SUCCESS, Module1.CameraGetEnumPropertyItems(camera, (sbyte*)pixelFormat, text, &size));
-            Assert.Equal("Mono8,Mono16,RGB8", new string(text));
+            Assert.Equal("Mono8,Mono16,RGB8,Mono12Packed", new string(text));
         }
     }
 
