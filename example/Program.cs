@@ -38,7 +38,7 @@ internal static unsafe class Program
         uint interfaces;
         uint cameras;
         void* networkInterface;
-        void* opened;
+        void* opened = null;
         double temperature;
         if (!Check("VwDiscovery", Module1.VwDiscovery(system)) || !Check("VwGetNumInterfaces", Module1.VwGetNumInterfaces(system, &interfaces))
             || !Check("VwGetNumCameras", Module1.VwGetNumCameras(system, &cameras)) || !Check("VwOpenInterfaceByIndex", Module1.VwOpenInterfaceByIndex(system, 0, &networkInterface)))
@@ -86,10 +86,15 @@ internal static unsafe class Program
             {
                 System.Console.WriteLine($"stream: {delivered} frames delivered, {lost} lost");
             }
+            opened = null;
             return Check("CameraClose", Module1.CameraClose(camera));
         }
         finally
         {
+            if (opened != null)
+            {
+                Check("CameraClose", Module1.CameraClose(opened));
+            }
             Check("InterfaceCloseInterface", Module1.InterfaceCloseInterface(first));
         }
     }
