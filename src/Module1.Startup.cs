@@ -96,8 +96,7 @@ internal partial class Module1
 
     internal static unsafe int _atexit_m(delegate*<void> function)
     {
-        bool lockTaken;
-        lockTaken = TryEnterAtExitLock();
+        bool lockTaken = TryEnterAtExitLock();
         try
         {
             if (bib == null)
@@ -113,7 +112,7 @@ internal partial class Module1
                 end = begin + bia;
                 bia = size;
             }
-            *end = EncodePointer((void*)function);
+            *end = EncodePointer(function);
             bib = EncodePointer(begin);
             bic = EncodePointer(end + 1);
             return 0;

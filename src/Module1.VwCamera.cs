@@ -165,7 +165,7 @@ internal partial class Module1
         }
         if (self->BufferHandles != null)
         {
-            delete((void*)self->BufferHandles);
+            delete(self->BufferHandles);
         }
         self->BufferHandles = null;
         self->BufferNum = 0;

@@ -27,8 +27,7 @@ internal partial class Module1
     internal static unsafe VWSDK.RESULT OpenSystem(VWSDK.VwGigE** phVwGigE)
     {
         void* tl = null;
-        int result;
-        result = GCInitMultiIFLib(TLI_INTERFACE.GIGE);
+        int result = GCInitMultiIFLib(TLI_INTERFACE.GIGE);
         if (result == 0)
         {
             result = TLOpen(&tl);
@@ -347,7 +346,7 @@ internal partial class Module1
     internal static unsafe VWSDK.RESULT cab(VWSDK.VwInterface* self)
     {
         int result = IFClose(self->Interface);
-        delete((void*)self);
+        delete(self);
         return ToInterfaceResult(result);
     }
 }

@@ -45,7 +45,7 @@ public unsafe class StartupTests
     {
         calls.Clear();
         void** end = (void**)Module1.DecodePointer(Module1.__onexitend_app_domain);
-        *end = Module1.EncodePointer((void*)(delegate*<void>)&Last);
+        *end = Module1.EncodePointer((delegate*<void>)&Last);
         Module1.__onexitend_app_domain = Module1.EncodePointer(end + 1);
         Module1.DomainUnload(null, System.EventArgs.Empty);
         Module1.DomainUnload(null, System.EventArgs.Empty);
