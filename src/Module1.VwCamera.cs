@@ -110,18 +110,18 @@ internal partial class Module1
         }
         if (formatResult == VWSDK.RESULT.SUCCESS)
         {
-            formatResult = bmc(camera, nBufferNum, width, height, pixelFormat);
+            formatResult = ChangeBufferFormat(camera, nBufferNum, width, height, pixelFormat);
         }
         if (formatResult != VWSDK.RESULT.SUCCESS)
         {
-            byp(self->VwGigE, camera);
+            CloseCamera(self->VwGigE, camera);
             return formatResult;
         }
         *phCamera = camera;
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT byp(VWSDK.VwGigE* pVwGigE, VWSDK.VwCamera* pCamera)
+    internal static unsafe VWSDK.RESULT CloseCamera(VWSDK.VwGigE* pVwGigE, VWSDK.VwCamera* pCamera)
     {
         VWSDK.VwCamera** link = &pVwGigE->Cameras;
         if (pCamera == null)
@@ -141,7 +141,7 @@ internal partial class Module1
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe void bkn(VWSDK.VwCamera* self)
+    internal static unsafe void DestructCamera(VWSDK.VwCamera* self)
     {
         bku(self);
         FreeBuffers(self);
@@ -305,7 +305,7 @@ internal partial class Module1
         {
             return ToResult(result);
         }
-        return bmc(self, self->BufferNum, nWidth, self->Height, self->PixelFormat);
+        return ChangeBufferFormat(self, self->BufferNum, nWidth, self->Height, self->PixelFormat);
     }
 
     internal static unsafe VWSDK.RESULT bky(VWSDK.VwCamera* self, uint nHeight)
@@ -315,7 +315,7 @@ internal partial class Module1
         {
             return ToResult(result);
         }
-        return bmc(self, self->BufferNum, self->Width, nHeight, self->PixelFormat);
+        return ChangeBufferFormat(self, self->BufferNum, self->Width, nHeight, self->PixelFormat);
     }
 
     internal static unsafe VWSDK.RESULT bkz(VWSDK.VwCamera* self, VWSDK.PIXEL_FORMAT* pPixelFormat)
@@ -340,7 +340,7 @@ internal partial class Module1
         {
             return ToResult(result);
         }
-        return bmc(self, self->BufferNum, self->Width, self->Height, pixelFormat);
+        return ChangeBufferFormat(self, self->BufferNum, self->Width, self->Height, pixelFormat);
     }
 
     internal static unsafe VWSDK.RESULT blt(VWSDK.VwCamera* self, int nIndex, sbyte* pInfo, ulong* pInfoSize)
@@ -389,7 +389,7 @@ internal partial class Module1
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT bmc(VWSDK.VwCamera* self, uint nBufferNum, uint nWidth, uint nHeight, VWSDK.PIXEL_FORMAT pixelFormat)
+    internal static unsafe VWSDK.RESULT ChangeBufferFormat(VWSDK.VwCamera* self, uint nBufferNum, uint nWidth, uint nHeight, VWSDK.PIXEL_FORMAT pixelFormat)
     {
         ulong size = (ulong)nWidth * nHeight * (((uint)pixelFormat >> 16) & 0xFF) / 8;
         int result = 0;

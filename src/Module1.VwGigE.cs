@@ -48,18 +48,18 @@ internal partial class Module1
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe void byg(VWSDK.VwGigE* self)
+    internal static unsafe void CloseSystem(VWSDK.VwGigE* self)
     {
         TLClose(self->TL);
         GCCloseMultiIFLib(TLI_INTERFACE.GIGE);
     }
 
-    internal static unsafe void byq(ulong vwGigeHandle)
+    internal static unsafe void CloseCameras(ulong vwGigeHandle)
     {
         VWSDK.VwGigE* self = (VWSDK.VwGigE*)vwGigeHandle;
         while (self->Cameras != null)
         {
-            byp(self, self->Cameras);
+            CloseCamera(self, self->Cameras);
         }
     }
 
@@ -76,12 +76,12 @@ internal partial class Module1
         return TLOpenInterface(self->TL, id, networkInterface);
     }
 
-    internal static unsafe VWSDK.RESULT byk(VWSDK.VwGigE* self, uint* pNumInterfaces)
+    internal static unsafe VWSDK.RESULT GetNumInterfaces(VWSDK.VwGigE* self, uint* pNumInterfaces)
     {
         return ToGigEResult(TLGetNumInterfaces(self->TL, pNumInterfaces));
     }
 
-    internal static unsafe VWSDK.RESULT byl(VWSDK.VwGigE* self, uint* aPNumCamera)
+    internal static unsafe VWSDK.RESULT GetNumCameras(VWSDK.VwGigE* self, uint* aPNumCamera)
     {
         uint interfaces;
         uint count = 0;
@@ -89,17 +89,17 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        VWSDK.RESULT result = byk(self, &interfaces);
+        VWSDK.RESULT result = GetNumInterfaces(self, &interfaces);
         *aPNumCamera = 0;
         for (uint i = 0; result == VWSDK.RESULT.SUCCESS && i < interfaces; i++)
         {
-            result = byl(self, i, &count);
+            result = GetNumCameras(self, i, &count);
             *aPNumCamera += count;
         }
         return result;
     }
 
-    internal static unsafe VWSDK.RESULT byl(VWSDK.VwGigE* self, uint nInterfaceIndex, uint* aPNumCamera)
+    internal static unsafe VWSDK.RESULT GetNumCameras(VWSDK.VwGigE* self, uint nInterfaceIndex, uint* aPNumCamera)
     {
         void* networkInterface;
         int result = OpenTLInterface(self, nInterfaceIndex, &networkInterface);
@@ -111,7 +111,7 @@ internal partial class Module1
         return ToGigEResult(result);
     }
 
-    internal static unsafe VWSDK.RESULT byl(VWSDK.VwGigE* self, sbyte* pInterfaceName, uint* aPNumCamera)
+    internal static unsafe VWSDK.RESULT GetNumCameras(VWSDK.VwGigE* self, sbyte* pInterfaceName, uint* aPNumCamera)
     {
         void* networkInterface;
         int result = TLOpenInterface(self->TL, pInterfaceName, &networkInterface);
@@ -123,7 +123,7 @@ internal partial class Module1
         return ToGigEResult(result);
     }
 
-    internal static unsafe VWSDK.RESULT byi(VWSDK.VwGigE* self, uint nIndex, VWSDK.VwInterface** phInterface)
+    internal static unsafe VWSDK.RESULT OpenInterface(VWSDK.VwGigE* self, uint nIndex, VWSDK.VwInterface** phInterface)
     {
         void* networkInterface;
         if (phInterface == null)
@@ -138,7 +138,7 @@ internal partial class Module1
         return ToGigEResult(result);
     }
 
-    internal static unsafe VWSDK.RESULT byi(VWSDK.VwGigE* self, sbyte* pInterfaceName, VWSDK.VwInterface** phInterface)
+    internal static unsafe VWSDK.RESULT OpenInterface(VWSDK.VwGigE* self, sbyte* pInterfaceName, VWSDK.VwInterface** phInterface)
     {
         void* networkInterface;
         if (phInterface == null)
@@ -163,7 +163,7 @@ internal partial class Module1
         return pInterface;
     }
 
-    internal static unsafe VWSDK.RESULT byj(VWSDK.VwGigE* self)
+    internal static unsafe VWSDK.RESULT Discovery(VWSDK.VwGigE* self)
     {
         uint interfaces;
         int result = TLGetNumInterfaces(self->TL, &interfaces);
@@ -181,7 +181,7 @@ internal partial class Module1
         return ToGigEResult(result);
     }
 
-    internal static unsafe VWSDK.RESULT bys(VWSDK.VwGigE* self, byte* pMAC, uint nIP, uint nSubnet, uint nGateway)
+    internal static unsafe VWSDK.RESULT ForceIP(VWSDK.VwGigE* self, byte* pMAC, uint nIP, uint nSubnet, uint nGateway)
     {
         uint interfaces;
         int result = TLGetNumInterfaces(self->TL, &interfaces);
@@ -203,7 +203,7 @@ internal partial class Module1
         return ToGigEResult(result);
     }
 
-    internal static unsafe VWSDK.RESULT byt(VWSDK.VwGigE* self, sbyte* pIPAddress, ulong nSize, uint* pIPDecimal)
+    internal static unsafe VWSDK.RESULT ParseIPAddress(VWSDK.VwGigE* self, sbyte* pIPAddress, ulong nSize, uint* pIPDecimal)
     {
         if (pIPAddress == null || pIPDecimal == null)
         {
@@ -233,7 +233,7 @@ internal partial class Module1
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT byu(VWSDK.VwGigE* self, uint dwIPDecimal, sbyte* pIPAddress, ulong* pArgSize)
+    internal static unsafe VWSDK.RESULT FormatIPAddress(VWSDK.VwGigE* self, uint dwIPDecimal, sbyte* pIPAddress, ulong* pArgSize)
     {
         return CopyOutText((dwIPDecimal >> 24) + "." + ((dwIPDecimal >> 16) & 0xFF) + "." + ((dwIPDecimal >> 8) & 0xFF) + "." + (dwIPDecimal & 0xFF), pIPAddress, pArgSize);
     }
@@ -260,12 +260,12 @@ internal partial class Module1
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT bzv(VWSDK.VwInterface* self, uint* pNumDevices)
+    internal static unsafe VWSDK.RESULT GetNumCameras(VWSDK.VwInterface* self, uint* pNumDevices)
     {
         return ToInterfaceResult(IFGetNumDevices(self->Interface, pNumDevices));
     }
 
-    internal static unsafe VWSDK.RESULT bzw(VWSDK.VwInterface* self, uint nCamIndex, sbyte* pName, ulong* pNameSize)
+    internal static unsafe VWSDK.RESULT GetCameraName(VWSDK.VwInterface* self, uint nCamIndex, sbyte* pName, ulong* pNameSize)
     {
         sbyte* id = stackalloc sbyte[256];
         ulong size = 256;
@@ -278,12 +278,12 @@ internal partial class Module1
         return ToInterfaceResult(result);
     }
 
-    internal static unsafe VWSDK.RESULT bzx(VWSDK.VwInterface* self, uint nCamIndex, sbyte* pID, ulong* pIDSize)
+    internal static unsafe VWSDK.RESULT GetCameraID(VWSDK.VwInterface* self, uint nCamIndex, sbyte* pID, ulong* pIDSize)
     {
         return ToInterfaceResult(IFGetDeviceID(self->Interface, nCamIndex, pID, pIDSize));
     }
 
-    internal static unsafe VWSDK.RESULT cad(VWSDK.VwInterface* self, VWSDK.VwGigE* phVwGigEHandle)
+    internal static unsafe VWSDK.RESULT GetVwGigEHandle(VWSDK.VwInterface* self, VWSDK.VwGigE* phVwGigEHandle)
     {
         if (phVwGigEHandle == null)
         {
@@ -293,31 +293,31 @@ internal partial class Module1
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT cal(VWSDK.VwInterface* self, int bUse)
+    internal static unsafe VWSDK.RESULT UsePacketResend(VWSDK.VwInterface* self, int bUse)
     {
         self->PacketResend = bUse;
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT cam(VWSDK.VwInterface* self, int bUse)
+    internal static unsafe VWSDK.RESULT UsePacketResendFrequently(VWSDK.VwInterface* self, int bUse)
     {
         self->PacketResendFrequently = bUse;
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT can(VWSDK.VwInterface* self, int bUse)
+    internal static unsafe VWSDK.RESULT UseLAGMode(VWSDK.VwInterface* self, int bUse)
     {
         self->LAGMode = bUse;
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT cah(VWSDK.VwInterface* self, uint unTimeout)
+    internal static unsafe VWSDK.RESULT SetImageReceivingTimeout(VWSDK.VwInterface* self, uint unTimeout)
     {
         self->ImageReceivingTimeout = unTimeout;
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT cai(VWSDK.VwInterface* self, uint* unTimeout)
+    internal static unsafe VWSDK.RESULT GetImageReceivingTimeout(VWSDK.VwInterface* self, uint* unTimeout)
     {
         if (unTimeout == null)
         {
@@ -327,13 +327,13 @@ internal partial class Module1
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT caj(VWSDK.VwInterface* self, uint unTimeout)
+    internal static unsafe VWSDK.RESULT SetImageRetransTimeout(VWSDK.VwInterface* self, uint unTimeout)
     {
         self->ImageRetransTimeout = unTimeout;
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT cak(VWSDK.VwInterface* self, uint* unTimeout)
+    internal static unsafe VWSDK.RESULT GetImageRetransTimeout(VWSDK.VwInterface* self, uint* unTimeout)
     {
         if (unTimeout == null)
         {
@@ -343,7 +343,7 @@ internal partial class Module1
         return VWSDK.RESULT.SUCCESS;
     }
 
-    internal static unsafe VWSDK.RESULT cab(VWSDK.VwInterface* self)
+    internal static unsafe VWSDK.RESULT CloseInterface(VWSDK.VwInterface* self)
     {
         int result = IFClose(self->Interface);
         delete(self);

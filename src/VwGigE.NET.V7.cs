@@ -1235,7 +1235,7 @@ internal partial class Module1
 
     internal static unsafe void* DestroyCamera(VWSDK.VwCamera* self, uint flags)
     {
-        bkn(self);
+        DestructCamera(self);
         if ((flags & 1) != 0)
         {
             delete((void*)self);
@@ -1420,11 +1420,11 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        byq(vwGigeHandle);
+        CloseCameras(vwGigeHandle);
         pVwGigE = (VWSDK.VwGigE*)*phVwGigE;
         if (pVwGigE != null)
         {
-            byg(pVwGigE);
+            CloseSystem(pVwGigE);
             delete((void*)pVwGigE);
         }
         *phVwGigE = null;
@@ -1438,7 +1438,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byk((VWSDK.VwGigE*)hVwGigE, pNumInterfaces);
+        return GetNumInterfaces((VWSDK.VwGigE*)hVwGigE, pNumInterfaces);
     }
 
     internal static unsafe VWSDK.RESULT VwGetNumCameras(void* hVwGigE, uint* aPNumCamera)
@@ -1447,7 +1447,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byl((VWSDK.VwGigE*)hVwGigE, aPNumCamera);
+        return GetNumCameras((VWSDK.VwGigE*)hVwGigE, aPNumCamera);
     }
 
     internal static unsafe VWSDK.RESULT VwGetNumCamerasByIndex(void* hVwGigE, uint nInterfaceIndex, uint* aPNumCamera)
@@ -1456,7 +1456,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byl((VWSDK.VwGigE*)hVwGigE, nInterfaceIndex, aPNumCamera);
+        return GetNumCameras((VWSDK.VwGigE*)hVwGigE, nInterfaceIndex, aPNumCamera);
     }
 
     internal static unsafe VWSDK.RESULT VwGetNumCamerasByName(void* hVwGigE, sbyte* pInterfaceName, uint* aPNumCamera)
@@ -1465,7 +1465,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byl((VWSDK.VwGigE*)hVwGigE, pInterfaceName, aPNumCamera);
+        return GetNumCameras((VWSDK.VwGigE*)hVwGigE, pInterfaceName, aPNumCamera);
     }
 
     internal static unsafe VWSDK.RESULT VwOpenInterfaceByIndex(void* hVwGigE, uint nIndex, void** phInterface)
@@ -1474,7 +1474,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byi((VWSDK.VwGigE*)hVwGigE, nIndex, (VWSDK.VwInterface**)phInterface);
+        return OpenInterface((VWSDK.VwGigE*)hVwGigE, nIndex, (VWSDK.VwInterface**)phInterface);
     }
 
     internal static unsafe VWSDK.RESULT VwOpenInterfaceByName(void* hVwGigE, sbyte* pInterfaceName, void** phInterface)
@@ -1483,7 +1483,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byi((VWSDK.VwGigE*)hVwGigE, pInterfaceName, (VWSDK.VwInterface**)phInterface);
+        return OpenInterface((VWSDK.VwGigE*)hVwGigE, pInterfaceName, (VWSDK.VwInterface**)phInterface);
     }
 
     internal static unsafe VWSDK.RESULT VwDiscovery(void* hVwGigE)
@@ -1492,7 +1492,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byj((VWSDK.VwGigE*)hVwGigE);
+        return Discovery((VWSDK.VwGigE*)hVwGigE);
     }
 
     internal static unsafe VWSDK.RESULT VwForceIP(void* hVwGigE, byte* pMAC, uint nIP, uint nSubnet, uint nGateway)
@@ -1501,7 +1501,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return bys((VWSDK.VwGigE*)hVwGigE, pMAC, nIP, nSubnet, nGateway);
+        return ForceIP((VWSDK.VwGigE*)hVwGigE, pMAC, nIP, nSubnet, nGateway);
     }
 
     internal static unsafe VWSDK.RESULT IPAddressToIPDecimal(void* hVwGigE, sbyte* pIPAddress, ulong nSize, uint* pIPDecimal)
@@ -1510,7 +1510,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byt((VWSDK.VwGigE*)hVwGigE, pIPAddress, nSize, pIPDecimal);
+        return ParseIPAddress((VWSDK.VwGigE*)hVwGigE, pIPAddress, nSize, pIPDecimal);
     }
 
     internal static unsafe VWSDK.RESULT IPDecimalToIPAddress(void* hVwGigE, uint dwIPDecimal, sbyte* pIPAddress, ulong* pArgSize)
@@ -1519,7 +1519,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return byu((VWSDK.VwGigE*)hVwGigE, dwIPDecimal, pIPAddress, pArgSize);
+        return FormatIPAddress((VWSDK.VwGigE*)hVwGigE, dwIPDecimal, pIPAddress, pArgSize);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceGetNumCameras(void* hInterface, uint* pNumDevices)
@@ -1528,7 +1528,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return bzv((VWSDK.VwInterface*)hInterface, pNumDevices);
+        return GetNumCameras((VWSDK.VwInterface*)hInterface, pNumDevices);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceGetCameraName(void* hInterface, uint nCamIndex, sbyte* pName, ulong* pNameSize)
@@ -1537,7 +1537,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return bzw((VWSDK.VwInterface*)hInterface, nCamIndex, pName, pNameSize);
+        return GetCameraName((VWSDK.VwInterface*)hInterface, nCamIndex, pName, pNameSize);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceGetCameraID(void* hInterface, uint nCamIndex, sbyte* pID, ulong* pIDSize)
@@ -1546,7 +1546,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return bzx((VWSDK.VwInterface*)hInterface, nCamIndex, pID, pIDSize);
+        return GetCameraID((VWSDK.VwInterface*)hInterface, nCamIndex, pID, pIDSize);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceGetVwGigEHandle(void* hInterface, void** phVwGigEHandle)
@@ -1555,7 +1555,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return cad((VWSDK.VwInterface*)hInterface, (VWSDK.VwGigE*)phVwGigEHandle);
+        return GetVwGigEHandle((VWSDK.VwInterface*)hInterface, (VWSDK.VwGigE*)phVwGigEHandle);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceUsePacketResend(void* hInterface, int bUse)
@@ -1564,7 +1564,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return cal((VWSDK.VwInterface*)hInterface, bUse);
+        return UsePacketResend((VWSDK.VwInterface*)hInterface, bUse);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceUsePacketResendFrequently(void* hInterface, int bUse)
@@ -1573,7 +1573,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return cam((VWSDK.VwInterface*)hInterface, bUse);
+        return UsePacketResendFrequently((VWSDK.VwInterface*)hInterface, bUse);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceUseLAGMode(void* hInterface, int bUse)
@@ -1582,7 +1582,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return can((VWSDK.VwInterface*)hInterface, bUse);
+        return UseLAGMode((VWSDK.VwInterface*)hInterface, bUse);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceGetImageReceivingTimeout(void* hInterface, uint* unTimeout)
@@ -1591,7 +1591,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_HANDLE;
         }
-        return cai((VWSDK.VwInterface*)hInterface, unTimeout);
+        return GetImageReceivingTimeout((VWSDK.VwInterface*)hInterface, unTimeout);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceSetImageReceivingTimeout(void* hInterface, uint unTimeout)
@@ -1600,7 +1600,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_HANDLE;
         }
-        return cah((VWSDK.VwInterface*)hInterface, unTimeout);
+        return SetImageReceivingTimeout((VWSDK.VwInterface*)hInterface, unTimeout);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceGetImageRetransTimeout(void* hInterface, uint* unTimeout)
@@ -1609,7 +1609,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_HANDLE;
         }
-        return cak((VWSDK.VwInterface*)hInterface, unTimeout);
+        return GetImageRetransTimeout((VWSDK.VwInterface*)hInterface, unTimeout);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceSetImageRetransTimeout(void* hInterface, uint unTimeout)
@@ -1618,7 +1618,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_HANDLE;
         }
-        return caj((VWSDK.VwInterface*)hInterface, unTimeout);
+        return SetImageRetransTimeout((VWSDK.VwInterface*)hInterface, unTimeout);
     }
 
     internal static unsafe VWSDK.RESULT InterfaceCloseInterface(void* hInterface)
@@ -1627,7 +1627,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return cab((VWSDK.VwInterface*)hInterface);
+        return CloseInterface((VWSDK.VwInterface*)hInterface);
     }
 
     internal static unsafe VWSDK.RESULT CameraClose(void* hCamera)
@@ -1636,7 +1636,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_NOT_INITIALIZED;
         }
-        return byp(aqh, (VWSDK.VwCamera*)hCamera);
+        return CloseCamera(aqh, (VWSDK.VwCamera*)hCamera);
     }
 
     internal static unsafe VWSDK.RESULT CameraGrab(void* hCamera)
@@ -1785,7 +1785,7 @@ internal partial class Module1
         {
             return VWSDK.RESULT.ERROR_INVALID_PARAMETER;
         }
-        return bmc((VWSDK.VwCamera*)hCamera, nBufferNum, nWidth, nHeight, pixelFormat);
+        return ChangeBufferFormat((VWSDK.VwCamera*)hCamera, nBufferNum, nWidth, nHeight, pixelFormat);
     }
 
     internal static unsafe VWSDK.RESULT CameraGetBufferInfo(void* hCamera, uint* nBufferNum, uint* nWidth, uint* nHeight, VWSDK.PIXEL_FORMAT* pixelFormat)
